@@ -225,6 +225,7 @@ namespace Obdalin.Forms
             this.txhSC_PRNO.WinOrderKey = "sc_prno";
             this.txhSC_PRNO.WinSelectSource = "select sc_prno,sc_prna from mespb04h";
             this.txhSC_PRNO.WinTitle = "代号,名称";
+            this.txhSC_PRNO.WinBeforeSelect += new Obdalin.Controls.WinBeforeSelectEventHandler(this.txhSC_PRNO_WinBeforeSelect);
             // 
             // txhEL_NO
             // 

@@ -17,7 +17,6 @@ namespace Obdalin.Forms
             this.SelectDataConH = dataWI42H;
             this.SelectDataConD = dataWI42D1;
 
-            dataWI42H.DBMove(TagDBMoveMethod.FirstOne);
             Client.WriteFormControls(typeof(WI42B), this);
 
 
@@ -50,6 +49,7 @@ namespace Obdalin.Forms
             dataWI42D3.SaveRow += new SaveRowEventHandler(dataWI42D3_SaveRow);
 
             dataWI42D4.LoadBlock += new LoadBlockEventHandler(dataWI42D4_LoadBlock);
+            dataWI42H.DBMove(TagDBMoveMethod.FirstOne);
 
 
         }
@@ -424,7 +424,7 @@ namespace Obdalin.Forms
 
      private void txhSC_PRNO_WinBeforeSelect(object sender, WinBeforeSelectEventArgs e)
      {
-         txhSC_PRNO.WinSelectSource = "select sc_prno,sc_prna from mespb04h";
+         txhSC_PRNO.WinSelectSource = "select sc_prno,sc_prna r_sc_prno from mespb04h";
          txhSC_PRNO.WinTitle = "生产线代号,生产线名称";
          txhSC_PRNO.WinColumnWidth = "100,200";
          txhSC_PRNO.WinOrderKey = "sc_prno";
