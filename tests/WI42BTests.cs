@@ -98,11 +98,12 @@ namespace WI42B.Tests
             return Find<DataGridViews>(name);
         }
 
-        //表格编辑中双击储存格开窗
+        //表格编辑中双击储存格（进入该格编辑）开窗
         private void DoubleClick(string grid, int row, string column)
         {
             DataGridView view = Grid(grid);
             view.CurrentCell = view.Rows[row].Cells[column];
+            view.BeginEdit(false);
             typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(view, new object[] { new DataGridViewCellEventArgs(view.Columns[column].Index, row) });
         }
@@ -176,7 +177,7 @@ namespace WI42B.Tests
             Assert.Equal("EL100", Text("txhEL_NO"));
             answers.Enqueue("L02");
             Find<InputTextBox>("txhSC_PRNO").Controls.OfType<Button>().First().PerformClick();
-            Assert.Equal("L02", Text("txhSC_PRNO"));
+            Assert.Equal("二线", Find<DataContainer>("dataWI42H")["r_sc_prno"]);
             Type("txhFX_PT_NO", "P90");
             Type("txhPT_NO", "P02");
             Press("保存");
@@ -282,7 +283,12 @@ namespace WI42B.Tests
             Press("明细新增");
             Assert.Equal(APTime.DateYmd, grid.CurrentRow.Cells["fx_date"].Value);
             grid.CurrentRow.Cells["el_no"].Value = "EL901";
-            grid.CurrentRow.Cells["fx_qty"].Value = 2m;
+            grid.CurrentCell = grid.CurrentRow.Cells["fx_qty"];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = "abc";
+            Press("保存");
+            Assert.Equal(Obdalin.Framework.TagEditMode.Insert, TagEditModeOf("dataWI42D2"));
+            grid.EditingControl.Text = "2";
             Press("保存");
             Assert.Equal(2m, Sql("select fx_qty from meswi42d2 where el_no = 'EL901'").Rows[0][0]);
 

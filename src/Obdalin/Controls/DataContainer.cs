@@ -118,7 +118,10 @@ namespace Obdalin.Controls
         public void DataPost()
         {
             if (DataEditMode == TagEditMode.Browse) return;
-            foreach (DataGridViews grid in Controls.OfType<DataGridViews>()) grid.EndEdit();
+            foreach (DataGridViews grid in Controls.OfType<DataGridViews>())
+            {
+                if (!grid.EndEdit()) return;
+            }
             source.EndEdit();
             foreach (InputTextBox box in Controls.OfType<InputTextBox>())
             {

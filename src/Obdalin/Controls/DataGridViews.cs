@@ -24,7 +24,9 @@ namespace Obdalin.Controls
             InputTextBox text = new InputTextBox();
             text.DataColumnName = Columns[e.ColumnIndex].DataPropertyName;
             if (WinBeforeSelect != null) WinBeforeSelect(text, new WinBeforeSelectEventArgs());
-            if (text.WinSelectSource != "") text.SelectInto(container);
+            if (text.WinSelectSource == "") return;
+            EndEdit();
+            text.SelectInto(container);
         }
     }
 }
