@@ -14,7 +14,7 @@ namespace Obdalin.ClientLibrary
     /// </summary>
     public static class Clientlib
     {
-        public static string ConnectionString = ConfigurationManager.ConnectionStrings["MES"].ConnectionString;
+        private static readonly string ConnectionString = ConfigurationManager.ConnectionStrings["MES"].ConnectionString;
 
         public static DataTable ExecuteQuery(string sql, params object[] values)
         {

@@ -43,7 +43,7 @@ namespace Obdalin.Controls
         }
 
         //编辑中固定为编辑的那一笔
-        public DataRow CurrentRow
+        private DataRow CurrentRow
         {
             get
             {
@@ -92,7 +92,7 @@ namespace Obdalin.Controls
             return et;
         }
 
-        public void DataAdd()
+        internal void DataAdd()
         {
             if (DataAll || exchTable == null) return;
             DataRow row = exchTable.NewRow();
@@ -101,7 +101,7 @@ namespace Obdalin.Controls
             BeginEdit(TagEditMode.Insert, row);
         }
 
-        public void DataModify()
+        internal void DataModify()
         {
             if (DataAll || CurrentRow == null) return;
             BeginEdit(TagEditMode.Modify, CurrentRow);
@@ -115,7 +115,7 @@ namespace Obdalin.Controls
             ShowRow();
         }
 
-        public void DataPost()
+        internal void DataPost()
         {
             if (DataEditMode == TagEditMode.Browse) return;
             foreach (DataGridViews grid in Controls.OfType<DataGridViews>())
@@ -146,7 +146,7 @@ namespace Obdalin.Controls
             EndEdit();
         }
 
-        public void DataCancel()
+        internal void DataCancel()
         {
             if (DataEditMode == TagEditMode.Browse) return;
             if (CancelEdit != null) CancelEdit(this, new CancelEditEventArgs());
@@ -161,7 +161,7 @@ namespace Obdalin.Controls
             EndEdit();
         }
 
-        public void DataDelete()
+        internal void DataDelete()
         {
             if (DataAll || CurrentRow == null) return;
             BeforeDataDeleteEventArgs e = new BeforeDataDeleteEventArgs();
@@ -180,7 +180,7 @@ namespace Obdalin.Controls
         }
 
         //显示当前笔；浏览时栏位与表格唯读，编辑时只开放编辑的那一笔
-        public void ShowRow()
+        internal void ShowRow()
         {
             bool browse = DataEditMode == TagEditMode.Browse;
             foreach (InputTextBox box in Controls.OfType<InputTextBox>())
