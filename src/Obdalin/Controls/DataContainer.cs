@@ -33,6 +33,7 @@ namespace Obdalin.Controls
             {
                 exchTable = value;
                 source.DataSource = value;
+                //换了资料表时 Mono 的表格不重建栏位，故重新绑定
                 foreach (DataGridViews grid in Controls.OfType<DataGridViews>())
                 {
                     grid.DataSource = null;
