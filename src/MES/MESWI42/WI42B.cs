@@ -59,7 +59,7 @@ namespace Obdalin.Forms
             return value == null ? value : value.Replace("'", "''");
         }
 
- #region DATAWI42H¡­¡­¡­¡­¡­
+ #region DATAWI42H……………
 
         private void dataWI42H_BeforeAction(object sender, BeforeActionEventArgs e)
         {
@@ -148,7 +148,7 @@ namespace Obdalin.Forms
 
 #endregion
 
- #region DATAWI42D1¡­¡­¡­¡­¡­
+ #region DATAWI42D1……………
 
         private void dataWI42D1_LoadBlock(object sender, LoadBlockEventArgs e)
         {
@@ -236,7 +236,7 @@ namespace Obdalin.Forms
 
  #endregion
 
- #region DATAWI42D2¡­¡­¡­¡­¡­
+ #region DATAWI42D2……………
 
         private void dataWI42D2_LoadBlock(object sender, LoadBlockEventArgs e)
         {
@@ -285,7 +285,7 @@ namespace Obdalin.Forms
 
 #endregion
 
- #region DATAWI42D3¡­¡­¡­¡­¡­
+ #region DATAWI42D3……………
 
         private void dataWI42D3_LoadBlock(object sender, LoadBlockEventArgs e)
         {
@@ -350,7 +350,7 @@ namespace Obdalin.Forms
             }
         }
         #endregion
- #region DATAWI42D4¡­¡­¡­¡­¡­
+ #region DATAWI42D4……………
 
      private void dataWI42D4_LoadBlock(object sender, LoadBlockEventArgs e)
      {
@@ -363,7 +363,7 @@ namespace Obdalin.Forms
      }
 
  #endregion
-#region FunButtons¡­¡­¡­¡­¡­
+#region FunButtons……………
 
      private void funButtons1_MenuQueryClick(object sender, FunMenusEventArgs e)
      {
@@ -420,7 +420,7 @@ namespace Obdalin.Forms
      }
 
  #endregion
- #region InputTextBox¡­¡­¡­¡­¡­
+ #region InputTextBox……………
 
      private void txhSC_PRNO_WinBeforeSelect(object sender, WinBeforeSelectEventArgs e)
      {
