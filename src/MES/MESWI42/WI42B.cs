@@ -198,8 +198,6 @@ namespace Obdalin.Forms
         private void grdWI42D1_WinBeforeSelect(object sender, WinBeforeSelectEventArgs e)
         {
             InputTextBox text = (InputTextBox)sender;
-            string sc_rcno = dataWI42H["sc_rcno"].ToString();
-            string seq_no = dataWI42H.GetString("seq_no");
             string fx_pqno = dataWI42H["fx_pqno"].ToString();
             switch (text.DataColumnName)
             {
@@ -338,7 +336,6 @@ namespace Obdalin.Forms
         private void grdWI42D3_WinBeforeSelect(object sender, WinBeforeSelectEventArgs e)
         {
             InputTextBox text = (InputTextBox)sender;
-            string sc_prno = dataWI42H["sc_prno"].ToString();
             switch (text.DataColumnName)
             {
                 case "pa_no":
