@@ -202,11 +202,11 @@ namespace Obdalin.Forms
             switch (text.DataColumnName)
             {
                 case "bd_no":
-                    string sqlexc3 = "select bd_no,r_bd_no from vw_wi42d4 where fx_pqno = '" + SqlEscape(fx_pqno) + "'";
-                    DataTable dtxx = Clientlib.ExecuteQuery(sqlexc3);
-                    if (dtxx.Rows.Count > 0)
+                    string sqlexc = "select bd_no,r_bd_no from vw_wi42d4 where fx_pqno = '" + SqlEscape(fx_pqno) + "'";
+                    DataTable dt = Clientlib.ExecuteQuery(sqlexc);
+                    if (dt.Rows.Count > 0)
                     {
-                        text.WinSelectSource = sqlexc3;
+                        text.WinSelectSource = sqlexc;
                     }
                     else
                     {
