@@ -23,8 +23,8 @@ namespace Obdalin.Forms
             grdWI42D1.WinBeforeSelect += new dgWinBeforeSelectEventHandler(grdWI42D1_WinBeforeSelect);
             grdWI42D3.WinBeforeSelect += new dgWinBeforeSelectEventHandler(grdWI42D3_WinBeforeSelect);
             
-            funButtons1.MenuQueryClick += new FunMenusEventHangler(funButtons1_MenuQueryClick);
-            funButtons1.MenuOtherClick += new FunMenusEventHangler(funButtons1_MenuOtherClick);
+            funButtons1.MenuQueryClick += new FunMenusEventHandler(funButtons1_MenuQueryClick);
+            funButtons1.MenuOtherClick += new FunMenusEventHandler(funButtons1_MenuOtherClick);
 
             dataWI42H.BeforeDataDelete += new BeforeDataDeleteEventHandler(dataWI42H_BeforeDataDelete);
             dataWI42H.BeforeAction += new BeforeActionEventHandler(dataWI42H_BeforeAction);

@@ -42,5 +42,5 @@ namespace Obdalin.Controls
     public delegate void CheckOutEventHandler(object sender, CheckOutEventArgs e);
     public delegate void WinBeforeSelectEventHandler(object sender, WinBeforeSelectEventArgs e);
     public delegate void dgWinBeforeSelectEventHandler(object sender, WinBeforeSelectEventArgs e);
-    public delegate void FunMenusEventHangler(object sender, FunMenusEventArgs e);
+    public delegate void FunMenusEventHandler(object sender, FunMenusEventArgs e);
 }

@@ -33,8 +33,8 @@ namespace Obdalin.Controls
 
         public string Caption { get; set; }
 
-        public event FunMenusEventHangler MenuQueryClick;
-        public event FunMenusEventHangler MenuOtherClick;
+        public event FunMenusEventHandler MenuQueryClick;
+        public event FunMenusEventHandler MenuOtherClick;
 
         public FunbarRange EditFunButton
         {
@@ -84,7 +84,7 @@ namespace Obdalin.Controls
                 {
                     FunMenusEventArgs e = new FunMenusEventArgs();
                     e.MenuKey = part[0];
-                    FunMenusEventHangler handler = n == 17 ? MenuQueryClick : MenuOtherClick;
+                    FunMenusEventHandler handler = n == 17 ? MenuQueryClick : MenuOtherClick;
                     if (handler != null) handler(this, e);
                 };
             }
