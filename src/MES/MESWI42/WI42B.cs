@@ -137,7 +137,7 @@ namespace Obdalin.Forms
         public void dataWI42H_BeforeDataDelete(object sender, BeforeDataDeleteEventArgs e)
         {
             string guid = dataWI42H["guid"].ToString();           
-            e.CalcelDelete = !WI42Client.Instance.DeleteH(guid);
+            e.CancelDelete = !WI42Client.Instance.DeleteH(guid);
         }
 
         //删除成功后
@@ -183,7 +183,7 @@ namespace Obdalin.Forms
         private void dataWI42D1_BeforeDataDelete(object sender, BeforeDataDeleteEventArgs e)
         {
             string guid = dataWI42D1["guid"].ToString();
-            e.CalcelDelete = !WI42Client.Instance.DeleteD1(guid);
+            e.CancelDelete = !WI42Client.Instance.DeleteD1(guid);
         }
 
         private void dataWI42D1_BeforeAction(object sender, BeforeActionEventArgs e)
@@ -267,7 +267,7 @@ namespace Obdalin.Forms
         private void dataWI42D2_BeforeDataDelete(object sender, BeforeDataDeleteEventArgs e)
         {
             string guid = dataWI42D2["guid"].ToString();
-            e.CalcelDelete = !WI42Client.Instance.DeleteD2(guid);
+            e.CancelDelete = !WI42Client.Instance.DeleteD2(guid);
         }
 
         private void dataWI42D2_BeforeAction(object sender, BeforeActionEventArgs e)
@@ -316,7 +316,7 @@ namespace Obdalin.Forms
         private void dataWI42D3_BeforeDataDelete(object sender, BeforeDataDeleteEventArgs e)
         {
             string guid = dataWI42D3["guid"].ToString();
-            e.CalcelDelete = !WI42Client.Instance.DeleteD3(guid);
+            e.CancelDelete = !WI42Client.Instance.DeleteD3(guid);
         }
 
         private void dataWI42D3_BeforeAction(object sender, BeforeActionEventArgs e)

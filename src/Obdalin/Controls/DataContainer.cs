@@ -167,7 +167,7 @@ namespace Obdalin.Controls
             if (DataAll || CurrentRow == null) return;
             BeforeDataDeleteEventArgs e = new BeforeDataDeleteEventArgs();
             if (BeforeDataDelete != null) BeforeDataDelete(this, e);
-            if (e.CalcelDelete) return;
+            if (e.CancelDelete) return;
             exchTable.Rows.Remove(CurrentRow);
             ShowRow();
             if (AfterDataDelete != null) AfterDataDelete(this, new AfterDataDeleteEventArgs());

@@ -10,7 +10,7 @@ namespace Obdalin.Controls
 
     public class BeforeDataDeleteEventArgs : EventArgs
     {
-        public bool CalcelDelete;
+        public bool CancelDelete;
     }
 
     public class CheckOutEventArgs : EventArgs
