@@ -451,7 +451,7 @@ namespace Obdalin.Forms
                  else
                  {
                      MessageBox.Show("错误条码!");
-                     e.VailDataOK = false;
+                     e.ValidDataOK = false;
                  }
 
                  break;

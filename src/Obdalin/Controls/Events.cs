@@ -15,7 +15,7 @@ namespace Obdalin.Controls
 
     public class CheckOutEventArgs : EventArgs
     {
-        public bool VailDataOK = true;
+        public bool ValidDataOK = true;
     }
 
     public class FunMenusEventArgs : EventArgs

@@ -89,9 +89,9 @@ namespace Obdalin.Controls
             if (container == null || text.ReadOnly || value == container.GetString(DataColumnName)) return true;
             CheckOutEventArgs e = new CheckOutEventArgs();
             if (CheckOut != null) CheckOut(this, e);
-            if (e.VailDataOK) container[DataColumnName] = value;
+            if (e.ValidDataOK) container[DataColumnName] = value;
             else container.ShowRow();
-            return e.VailDataOK;
+            return e.ValidDataOK;
         }
 
         //开窗，选中一笔：WinSelectKey 栏写入 DataColumnName，其余栏写入同名栏位
